@@ -79,7 +79,7 @@ class wintask
       		
         	process.WaitForExit();
         	
-        	while (Instances >= GetCCleanerInstances())
+        	while (Instances < GetCCleanerInstances())
         	{
         		Thread.Sleep(3000);
         	}
