@@ -1,6 +1,6 @@
 #!/bin/bash
 # Builds wintask, then runs it under Mono with the stand-ins, once a case, in a fresh folder.
-cd "$(dirname "$0")/.." && dotnet build src/wintask >/dev/null || exit 1
+cd "$(dirname "$0")/.." && dotnet build -nologo -v q src/wintask || exit 1
 root=$PWD passed=0 failed=0
 check() { # check CASE CCLEANER-LINE [NAMES TO INSTALL...]
   local name=$1 line=$2 d=$(mktemp -d); shift 2
