@@ -99,9 +99,7 @@ class wintask
 
         int getCCleaner64Instances = Process.GetProcessesByName("CCleaner64").Length;
 
-        int num = getCCleanerInstances + getCCleaner64Instances;
-		
-        return num;
+        return getCCleanerInstances + getCCleaner64Instances;
 	}
 
 
