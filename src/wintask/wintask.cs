@@ -61,9 +61,9 @@ class wintask
 
         process.WaitForExit();
 
-        foreach (Process process2 in Process.GetProcessesByName("cleanmgr"))
+        foreach (Process cleanmgr in Process.GetProcessesByName("cleanmgr"))
         {
-            process2.WaitForExit();
+            cleanmgr.WaitForExit();
         }
         Console.WriteLine("Running your installed version of CCleaner...");
         
